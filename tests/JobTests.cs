@@ -8,7 +8,7 @@ using Xunit;
 // The engine's state is static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of shared/DESIGN.md, played through example/'s scenes and commands.
+// The game's jobs, played through example/'s scenes and commands.
 public class JobTests
 {
     const string Left = "press 500 100\nrelease 300 100", Hit = "press 400 240\nrelease 400 240", Miss = "press 10 10\nrelease 10 10";
