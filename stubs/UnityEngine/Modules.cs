@@ -152,11 +152,9 @@ namespace UnityEngine
         public string text { get => t; set => t = Set(t, value, "text"); }
     }
 
-    public class TextMesh : Component
+    // Shows its text as a GUIText does.
+    public class TextMesh : GUIText
     {
-        string t;
-
-        public string text { get => t; set => t = Set(t, value, "text"); }
     }
 
     public class Renderer : Component
@@ -184,17 +182,12 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class RawImage : Component
+    // The UI image and text show their texture and text as GUITexture and GUIText do.
+    public class RawImage : GUITexture
     {
-        Texture2D t;
-
-        public Texture2D texture { get => t; set => t = Set(t, value, "texture"); }
     }
 
-    public class Text : Component
+    public class Text : GUIText
     {
-        string t;
-
-        public string text { get => t; set => t = Set(t, value, "text"); }
     }
 }
