@@ -165,6 +165,7 @@ public class JobTests
     {
         var o = Run("load InfinitPlay", Hit, Miss);
         Assert.Contains("Shots text: 2\nAccuracy text: 50%", o);
+        Assert.DoesNotContain("Score text: 200", o);
         Assert.DoesNotContain("Kills text: 2", o);
         o = Run(Times(14, Miss));
         Assert.Contains("Gun plays reloadSound\nGun texture: reload[0]", o);
@@ -179,9 +180,9 @@ public class JobTests
     public void ReplayResetsTheScoreButNotTheHighScore()
     {
         Time.timeScale = 0;
-        Run("load InfinitPlay", Miss, Miss);
+        Run("load InfinitPlay", Hit, Hit);
         var high = PlayerPrefs.GetInt("highScore0");
-        var o = Run("click Replay", Miss);
+        var o = Run("click Replay", Hit);
         Assert.Contains("level InfinitPlay:", o);
         Assert.Contains("Score text: 100", o);
         Assert.Equal(1, Time.timeScale);

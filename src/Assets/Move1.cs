@@ -64,7 +64,6 @@ public class Move1 : MonoBehaviour
             pos = Camera.main.ScreenToWorldPoint(pos);
             if (bullets > 0)
                 StartCoroutine(ShootAnim());
-            score += 100;
             scoreText.text = score.ToString("f0");
             animator.SetInteger("Hurt", 1);
             if (highScore == 0)
@@ -116,6 +115,7 @@ public class Move1 : MonoBehaviour
                     animator = (Animator)hitCollider.gameObject.GetComponent("Animator");
                     animator.SetInteger("Hurt", 1);
                     shots += 1;
+                    score += 100;
                     killsText.text = shots.ToString("f0");
                 }
             }
