@@ -112,7 +112,7 @@ public class Move1 : MonoBehaviour
             {
                 if (hitCollider.transform.tag == "Enemy")
                 {
-                    animator = (Animator)hitCollider.gameObject.GetComponent("Animator");
+                    animator = hitCollider.gameObject.GetComponent<Animator>();
                     animator.SetInteger("Hurt", 1);
                     shots += 1;
                     score += 100;

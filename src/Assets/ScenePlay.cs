@@ -11,7 +11,7 @@ public class ScenePlay : MonoBehaviour
     public virtual void Awake()
     {
         if (!swipeCtrl)
-            swipeCtrl = (SwipeControl)GetComponent("SwipeControl");
+            swipeCtrl = GetComponent<SwipeControl>();
     }
 
     public virtual void Start()

@@ -11,7 +11,7 @@ public class WScenePlay : MonoBehaviour
     public virtual void Awake()
     {
         if (!swipeCtrl)
-            swipeCtrl = (SwipeControl)GetComponent("SwipeControl");
+            swipeCtrl = GetComponent<SwipeControl>();
         YouWin.win = false;
     }
 
