@@ -18,7 +18,7 @@ public class Move : MonoBehaviour
 
     public virtual void Update()
     {
-		if ((Input.GetMouseButtonDown(0)) || (Input.GetMouseButton(0)))
+		if (Input.GetMouseButtonDown(0) || Input.GetMouseButton(0))
 		{
 			pos = Input.mousePosition;
 			down = true;
@@ -31,10 +31,9 @@ public class Move : MonoBehaviour
 			down = false;
 		}
 
-		var deltaPos = pos - transform.position;
-		if ((down))
+		if (down)
 		{
-			pos.x = (pos.x + 3);
+			pos.x = pos.x + 3;
 			if (transform.position.y < 7)
 			{
 				pos.y = pos.y + 1;

@@ -89,10 +89,9 @@ public class Move1 : MonoBehaviour
             down = false;
         }
 
-        var deltaPos = pos - transform.position;
-        if ((down))
+        if (down)
         {
-            pos.x = (pos.x + 4.20f);
+            pos.x = pos.x + 4.20f;
             if (transform.position.y > .70f)
             {
                 pos.y = pos.y + yThreshold;
@@ -124,7 +123,7 @@ public class Move1 : MonoBehaviour
         bullets -= 1;
         counter += 1;
         shotsText.text = counter.ToString("f0");
-        accuracy = ((shots * 100) / counter);
+        accuracy = shots * 100 / counter;
         accuracyText.text = accuracy.ToString("f0") + "%";
         playerGun.texture = shootGun;
 
