@@ -113,7 +113,7 @@ public class JobTests
         {
             var target = PlayerPrefs.GetInt("Target");
             var o = Run("load YouWin", "send YouWin Win");
-            var opponent = WorldCupLogic.countries[WorldCupLogic.Opp[WorldCupLogic.country]];
+            var opponent = WorldCupLogic.countries[WorldCupLogic.Opp[WorldCupLogic.match]];
             Assert.Contains($"Match text: {match}\nTitle text: Pakistan VS {opponent}\nTarget text: Target   : {PlayerPrefs.GetInt("Target")}\n", o);
             Assert.True(PlayerPrefs.GetInt("Target") > target);
         }
@@ -125,11 +125,11 @@ public class JobTests
     [Fact]
     public void MatchWonStaysBeforeTheFinalAndLoadsWinAfterIt()
     {
-        WorldCupLogic.country = 7;
+        WorldCupLogic.match = 7;
         Assert.DoesNotContain("level WIN", Run("load YouWin"));
         Assert.True(YouWin.win);
         Assert.Contains("level WcupScene:", Run("send YouWin Win"));
-        WorldCupLogic.country = 8;
+        WorldCupLogic.match = 8;
         Assert.Contains("level WIN:", Run("load YouWin"));
     }
 

@@ -39,7 +39,7 @@ public class WorldCupLogic : MonoBehaviour
     [System.NonSerialized]
 	private static int rand;
     [System.NonSerialized]
-	public static int country;
+	public static int match;
 
     public WorldCupLogic()
     {
@@ -54,7 +54,7 @@ public class WorldCupLogic : MonoBehaviour
         {
             YouWin.win = false;
             rand = Random.Range(0, 6);
-            country = 0;
+            match = 0;
             for (int i = 0; i < OPPONENT[rand].Length; i++)
             {
                 if (OPPONENT[rand][i] == playerNum)
@@ -69,13 +69,13 @@ public class WorldCupLogic : MonoBehaviour
                 print("aaaa" + Opp[x - 1] + "=" + OPPONENT[rand][i]);
             }
 
-            matchText.text = "Match " + (country + 1);
+            matchText.text = "Match " + (match + 1);
             yourFlag.texture = flags[playerNum];
-            opponentFlag.texture = flags[Opp[country]];
-            titleText.text = countries[playerNum] + " VS " + countries[Opp[country]];
-            scoreText.text = "Target   : " + TARGET[rand][country];
+            opponentFlag.texture = flags[Opp[match]];
+            titleText.text = countries[playerNum] + " VS " + countries[Opp[match]];
+            scoreText.text = "Target   : " + TARGET[rand][match];
 
-			PlayerPrefs.SetInt ("Target",TARGET [rand][country]);
+			PlayerPrefs.SetInt ("Target",TARGET [rand][match]);
         }
 		else
 			nextMatch();
@@ -84,20 +84,20 @@ public class WorldCupLogic : MonoBehaviour
     public virtual void nextMatch()
     {
         YouWin.win = false;
-        country++;
+        match++;
         yourFlag.texture = flags[playerNum];
-        opponentFlag.texture = flags[Opp[country]];
-        if (country <= 5)
-            matchText.text = "Match " + (country + 1);
-        else if (country == 6)
+        opponentFlag.texture = flags[Opp[match]];
+        if (match <= 5)
+            matchText.text = "Match " + (match + 1);
+        else if (match == 6)
             matchText.text = "Quarter Final";
-        else if (country == 7)
+        else if (match == 7)
             matchText.text = "Semi Final";
-        else if (country == 8)
+        else if (match == 8)
             matchText.text = "Worldcup Final";
-        titleText.text = countries[playerNum] + " VS " + countries[Opp[country]];
-        scoreText.text = "Target   : " + TARGET[rand][country];
-		PlayerPrefs.SetInt ("Target",TARGET [rand][country]);
+        titleText.text = countries[playerNum] + " VS " + countries[Opp[match]];
+        scoreText.text = "Target   : " + TARGET[rand][match];
+		PlayerPrefs.SetInt ("Target",TARGET [rand][match]);
         subMenu.active = true;
     }
     public virtual void Update()

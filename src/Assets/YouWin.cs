@@ -10,7 +10,7 @@ public class YouWin : MonoBehaviour
     public virtual void Start()
     {
 		win = true;
-		if (WorldCupLogic.country == 8)
+		if (WorldCupLogic.match == 8)
 		{
             Application.LoadLevel("WIN");
 			print ("WINER" + WorldCupLogic.countries[WorldCupLogic.playerNum]);
