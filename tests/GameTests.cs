@@ -8,12 +8,12 @@ using Xunit;
 // The engine's state is static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The game's jobs, played through example/'s scenes and commands.
-public class JobTests
+// The game, played through example/'s scenes and commands.
+public class GameTests
 {
     const string Left = "press 500 100\nrelease 300 100", Hit = "press 400 240\nrelease 400 240", Miss = "press 10 10\nrelease 10 10";
 
-    public JobTests()
+    public GameTests()
     {
         YouWin.win = false;
         AudioListener.pause = false;
