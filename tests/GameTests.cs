@@ -109,12 +109,12 @@ public class GameTests
     {
         WorldCupLogic.playerNum = 0;
         Run("load WcupScene");
-        foreach (var match in new[] { "Match 2", "Match 3", "Match 4", "Match 5", "Match 6", "Quarter Final", "Semi Final", "Worldcup Final" })
+        foreach (var matchText in new[] { "Match 2", "Match 3", "Match 4", "Match 5", "Match 6", "Quarter Final", "Semi Final", "Worldcup Final" })
         {
             var target = PlayerPrefs.GetInt("Target");
             var o = Run("load YouWin", "send YouWin Win");
             var opponent = WorldCupLogic.countries[WorldCupLogic.Opp[WorldCupLogic.match]];
-            Assert.Contains($"Match text: {match}\nTitle text: Pakistan VS {opponent}\nTarget text: Target   : {PlayerPrefs.GetInt("Target")}\n", o);
+            Assert.Contains($"Match text: {matchText}\nTitle text: Pakistan VS {opponent}\nTarget text: Target   : {PlayerPrefs.GetInt("Target")}\n", o);
             Assert.True(PlayerPrefs.GetInt("Target") > target);
         }
     }
